@@ -6,7 +6,6 @@ using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 using Torbetra.WP8.Resources;
-using System.Windows.Resources;
 using System.Reflection;
 
 namespace Torbetra.WP8

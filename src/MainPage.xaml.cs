@@ -6,9 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Tasks;
-using System.Runtime.InteropServices.WindowsRuntime;
 using Microsoft.Phone.Shell;
-using System.Windows.Resources;
 using System.Reflection;
 using Microsoft.Phone.Info;
 
@@ -20,6 +18,7 @@ using System.Threading;
 using System.Runtime.CompilerServices;
 using Ailon.WP.Utils;
 using System.Net.NetworkInformation;
+using System.Web;
 
 namespace Torbetra.WP8
 {
