@@ -52,7 +52,7 @@ namespace Torbetra.WP8
             webControl.NavigationFailed += new NavigationFailedEventHandler(webControl_NavigationFailed);
             webControl.LoadCompleted += new LoadCompletedEventHandler(browser_LoadCompleted);
             webControl.Navigating += new EventHandler<NavigatingEventArgs>(webControl_Navigating);
-            webControl.Navigated += async (s, e) =>
+            webControl.Navigated += (s, e) =>
             {
                 Uri old = null;
                 if (history.Count > 0)

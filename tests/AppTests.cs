@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using WindowsPhone;
@@ -13,7 +14,8 @@ namespace Torbetra.WP8.Tests
     {
         public AppTests()
         {
-            // Each test starts with nothing saved.
+            // Each test starts with nothing saved, in no culture of the app's.
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
             string store = Path.Combine(AppContext.BaseDirectory, "IsolatedStorage");
             if (Directory.Exists(store))
                 Directory.Delete(store, true);
@@ -31,6 +33,13 @@ namespace Torbetra.WP8.Tests
         private static string LastScreen(string output)
         {
             return output.Substring(output.LastIndexOf("== "));
+        }
+
+        /// <summary>The browser's page on each screen printed.</summary>
+        private static string[] Pages(string output)
+        {
+            return output.Split('\n').Where(line => line.StartsWith("webControl: "))
+                .Select(line => line.Split(", ")[1].Substring("page ".Length)).ToArray();
         }
 
         [Fact]
@@ -51,6 +60,72 @@ namespace Torbetra.WP8.Tests
                 "menu 1: Donnez un avis",
                 "menu 2: Version: 1.0.0.0",
             }, LastScreen(output).Split('\n').Select(line => line.TrimEnd()).Where(line => line != ""));
+        }
+    
+        [Fact]
+        public void MarketAndLanguageOfAPageAreSavedAndMakeTheNextStartUrl()
+        {
+            const string english = "https://mobile.airline.co.uk/GB/en/local/home/home/HomePageAction.do?marketSelect=GB&langSelect=en";
+            Run("link " + english, "quit");
+            CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
+
+            Assert.Equal(english, Pages(Run("quit")).Single());
+            Assert.Equal("en", CultureInfo.CurrentUICulture.Name);
+        }
+
+        [Fact]
+        public void ChineseIsSetAsSimplifiedChineseAndStartsOnTheChineseHost()
+        {
+            const string chinese = "https://mobile.airline.com.cn/CN/zh/local/home/home/HomePageAction.do?marketSelect=CN&langSelect=zh";
+            Run("link " + chinese, "quit");
+
+            Assert.Equal("zh-Hans", CultureInfo.CurrentUICulture.Name);
+            Assert.Equal("zh-Hans", CultureInfo.CurrentCulture.Name);
+            Assert.Equal(chinese, Pages(Run("quit")).Single());
+        }
+
+        [Fact]
+        public void FrenchStartsOnTheFixedFrenchUrl()
+        {
+            Run("link https://mobile.airline.fr/FR/fr/local/home/home/HomePageAction.do?marketSelect=FR&langSelect=fr", "quit");
+
+            Assert.Equal("https://mobile.airline.example/FR/fr/local/home/home/HomePageAction.do?marketSelect=FR&langSelect=fr",
+                Pages(Run("quit")).Single());
+        }
+
+        [Fact]
+        public void OutsideLinksAreHandedToThePhoneAndTheBrowserKeepsItsPage()
+        {
+            string output = Run("link https://mobile.airline.fr/page2", "link https://www.example.org/", "link tel:0123",
+                "link mailto:a@b.example", "quit");
+
+            Assert.Contains("Web browser: https://www.example.org/", output);
+            Assert.Contains("Phone call: 0123", output);
+            Assert.Contains("Email to: a@b.example", output);
+            Assert.All(Pages(output).Skip(1), page => Assert.Equal("https://mobile.airline.fr/page2", page));
+        }
+
+        [Fact]
+        public void BackGoesToThePreviousPageThenClosesTheApp()
+        {
+            string output = Run("link https://mobile.airline.fr/page2", "back", "back", "link https://mobile.airline.fr/page3");
+
+            Assert.Equal(new[] { "https://mobile.airline.fr", "https://mobile.airline.fr/page2", "https://mobile.airline.fr" },
+                Pages(output));
+            Assert.EndsWith("-- the app is closed", output.TrimEnd());
+        }
+
+        [Fact]
+        public void FailedLoadShowsTheProblemThenRetriesThePreviousOrStartPage()
+        {
+            string output = Run("link https://mobile.airline.fr/page2", "link https://mobile.airline.fr/page3", "fail", "fail", "fail", "quit");
+
+            Assert.Equal(3, output.Split("Message box [Un problème est survenue. Redémarrage de l'application.]").Length - 1);
+            Assert.Equal(new[]
+            {
+                "https://mobile.airline.fr", "https://mobile.airline.fr/page2", "https://mobile.airline.fr/page3",
+                "https://mobile.airline.fr/page2", "https://mobile.airline.fr", "https://mobile.airline.fr",
+            }, Pages(output));
         }
     }
 }
