@@ -254,7 +254,7 @@ namespace Torbetra.WP8
             ApplicationBarMenuItem home = new ApplicationBarMenuItem(AppResources.Home);
             ApplicationBarMenuItem settings = new ApplicationBarMenuItem(AppResources.Settings);
             settings.Click += settings_Click;
-            // The version is shown as a menu item label; its click handler about_Click is empty.
+            // The version is shown as a menu item label; its click handler about_Click opens the About page.
             AssemblyName appAssemblyName = new AssemblyName(System.Reflection.Assembly.GetExecutingAssembly().FullName);
             Version version = appAssemblyName.Version;
 
@@ -294,7 +294,7 @@ namespace Torbetra.WP8
         }
         private void about_Click(object sender, EventArgs e)
         {
-
+            NavigationService.Navigate(new Uri("/About.xaml", UriKind.Relative));
         }
         private void settings_Click(object sender, EventArgs e)
         {

@@ -127,5 +127,28 @@ namespace Torbetra.WP8.Tests
                 "https://mobile.airline.fr/page2", "https://mobile.airline.fr", "https://mobile.airline.fr",
             }, Pages(output));
         }
+    
+        [Fact]
+        public void GiveOpinionComposesTheSupportEmailWithThePhonesReadableName()
+        {
+            string output = Run("menu 1", "quit");
+
+            Assert.Contains("Email to: app.support@airline.example", output);
+            Assert.Contains("Subject: [WP8] Report 1.0.0.0", output);
+            Assert.Contains("Firmware Version: 3051.50009.1451.1000" + Environment.NewLine + "Hardware Version: 1.2.0.0"
+                + Environment.NewLine + "OS Version: " + Environment.OSVersion.Version + Environment.NewLine + "Nokia Lumia 520", output);
+        }
+
+        [Fact]
+        public void VersionOpensAboutWhoseButtonAndBackReturnToMainPage()
+        {
+            string output = Run("menu 2", "tap opinion", "menu 2", "back", "quit");
+
+            Assert.Equal(new[] { "== MainPage", "== About", "== MainPage", "== About", "== MainPage" },
+                output.Split('\n').Where(line => line.StartsWith("== ")).Select(line => line.TrimEnd()));
+            Assert.Contains("versionText: Visible, Text Version: 1.0.0.0", output);
+            Assert.Contains("opinion: Visible, Content Donnez un avis", output);
+            Assert.DoesNotContain("-- the app is closed", output);
+        }
     }
 }
