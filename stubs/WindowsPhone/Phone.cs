@@ -49,8 +49,8 @@ namespace WindowsPhone
                     Back(page);
                 else if (words[0] == "menu" && words.Length == 2 && page.ApplicationBar != null)
                     page.ApplicationBar.MenuItems[int.Parse(words[1]) - 1].RaiseClick();
-                else if (words[0] == "tap" && words.Length == 2 && page.FindName(words[1]) is UIElement)
-                    ((UIElement)page.FindName(words[1])).RaiseTap();
+                else if (words[0] == "tap" && words.Length == 2 && page.FindName(words[1]) is UIElement target)
+                    target.RaiseTap();
                 else if (words[0] == "fail" && browser != null)
                     browser.Fail();
                 else
