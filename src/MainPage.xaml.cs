@@ -128,6 +128,7 @@ namespace Torbetra.WP8
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
+            url = host;
 /// Gestion des langues multiples
             if (appSettings.Contains("market") && appSettings.Contains("lang"))
             {
