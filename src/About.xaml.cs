@@ -1,4 +1,3 @@
-using Torbetra.WP8.Resources;
 using System;
 using System.Windows;
 using System.Windows.Controls;
