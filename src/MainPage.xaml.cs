@@ -152,7 +152,7 @@ namespace Torbetra.WP8
                 // French gets one fixed absolute URL; other languages build a path of market,
                 // language and the home action, with the same values repeated in the query so the
                 // Navigated handler can read them back.
-                if (!((string)language).ToString().ToLower().Equals("fr"))
+                if (!language.ToLower().Equals("fr"))
                 {
                     url += "/" + market;
                     url += "/" + language;
@@ -186,8 +186,7 @@ namespace Torbetra.WP8
                 if (history.Count > 0)
                 {
                     // Retries at the previous in-app page when there is one.
-                    Uri u = history.Peek();
-                    webControl.Navigate(u);
+                    webControl.Navigate(history.Peek());
                     Splash.Opacity = 1;
                     Splash.Visibility = System.Windows.Visibility.Visible;
                     loadingBar.Visibility = System.Windows.Visibility.Visible;
@@ -259,15 +258,15 @@ namespace Torbetra.WP8
             AssemblyName appAssemblyName = new AssemblyName(System.Reflection.Assembly.GetExecutingAssembly().FullName);
             Version version = appAssemblyName.Version;
 
-            ApplicationBarMenuItem opinion = new ApplicationBarMenuItem(AppResources.Version + ": " + version);
-            opinion.Click += about_Click;
+            ApplicationBarMenuItem aboutMenuItem = new ApplicationBarMenuItem(AppResources.Version + ": " + version);
+            aboutMenuItem.Click += about_Click;
 
             // The "give opinion" item opens the feedback mail from contactUs_Click.
-            ApplicationBarMenuItem aboutMenuItem = new ApplicationBarMenuItem(AppResources.GiveOpinion);
-            aboutMenuItem.Click += contactUs_Click;
+            ApplicationBarMenuItem opinion = new ApplicationBarMenuItem(AppResources.GiveOpinion);
+            opinion.Click += contactUs_Click;
 
-            ApplicationBar.MenuItems.Add(aboutMenuItem);
             ApplicationBar.MenuItems.Add(opinion);
+            ApplicationBar.MenuItems.Add(aboutMenuItem);
             
         }
 
@@ -281,7 +280,6 @@ namespace Torbetra.WP8
             body = body + "Firmware Version: " + result + Environment.NewLine;
             result = DeviceStatus.DeviceHardwareVersion;
             body = body + "Hardware Version: " + result + Environment.NewLine;           
-                value = null;
                 value = Environment.OSVersion.Version.ToString(); 
             body = body + "OS Version: " + value + Environment.NewLine ;
             // The resolver turns the raw manufacturer and device names into a readable model name
@@ -333,12 +331,12 @@ namespace Torbetra.WP8
             loadingBar.Visibility = Visibility.Collapsed;
             // if we last navigated to this url from the history (i.e. back or forward)
             // then the current url is one event behind and we should compensate
-            Uri current = null;
+            Uri old = null;
             if (history.Count > 0)
             {
-                current = history.Peek();
+                old = history.Peek();
             }
-            if (e.Uri == current)
+            if (e.Uri == old)
             {
                 history.Pop();
             }
@@ -368,8 +366,7 @@ namespace Torbetra.WP8
             // with none, back leaves the app.
             if (history.Count > 0)
             {
-                Uri u = history.Peek();
-                webControl.Navigate(u);
+                webControl.Navigate(history.Peek());
                 Splash.Opacity = 1;
                 Splash.Visibility = System.Windows.Visibility.Visible;
                 loadingBar.Visibility = System.Windows.Visibility.Visible;
